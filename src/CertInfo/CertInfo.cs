@@ -70,7 +70,7 @@ namespace CertInfo
         public string Subject(string path)
         {
             X509Certificate2 cert = new X509Certificate2(path);
-            string tmp = cert.Subject.Trim().ToString();
+            string tmp = cert.Subject.Trim();
             if (tmp == null) tmp = "";
             return tmp;
         }
