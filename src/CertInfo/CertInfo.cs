@@ -99,13 +99,13 @@ namespace CertInfo
 
             int i;
             int count = cert.Extensions.Count;
-            X509Extension[] Extensions = new X509Extension[count];
-            cert.Extensions.CopyTo(Extensions, 0);
+            X509Extension[] extensions = new X509Extension[count];
+            cert.Extensions.CopyTo(extensions, 0);
 
             for (i = 0; i < count; i++)
             {
-                string oidName = Extensions[i].Oid.FriendlyName;
-                string oidValue = Extensions[i].Oid.Value;
+                string oidName = extensions[i].Oid.FriendlyName;
+                string oidValue = extensions[i].Oid.Value;
 
 
 
@@ -114,12 +114,12 @@ namespace CertInfo
                 {
                     if (result == "")
                     {
-                        AsnEncodedData ASNdata = new AsnEncodedData(Extensions[i].Oid, Extensions[i].RawData);
+                        AsnEncodedData ASNdata = new AsnEncodedData(extensions[i].Oid, extensions[i].RawData);
                         result = oidValue + "≡" + ASNdata.Format(true);
                     }
                     else
                     {
-                        AsnEncodedData ASNdata = new AsnEncodedData(Extensions[i].Oid, Extensions[i].RawData);
+                        AsnEncodedData ASNdata = new AsnEncodedData(extensions[i].Oid, extensions[i].RawData);
                         result = result + "|" + oidValue + "≡" + ASNdata.Format(true);
                     }
                 }
